@@ -8,6 +8,7 @@ using PriceChecker.Migration;
 using PriceChecker.Models;
 using PriceChecker.Utils;
 using System.Data;
+using Dapper;
 using System.Data.SQLite;
 
 namespace PriceChecker.Infrastucture

@@ -1,4 +1,5 @@
 using System.Data;
+using Dapper;
 using System.Linq;
 using PriceChecker.Models;
 using PriceChecker.Utils;
