@@ -132,8 +132,8 @@ namespace PriceChecker.Infrastucture
         }
 
         /// <summary>
-        /// An existing file gets any missing tables plus the migration; a new file gets only the
-        /// goods table and one sample row.
+        /// An existing file gets any missing tables plus the migration; a new file gets the goods
+        /// table and one sample row, and then the same tables and migration as an existing one.
         /// </summary>
         private void InitDatabase()
         {
@@ -174,6 +174,7 @@ namespace PriceChecker.Infrastucture
                     // not carry on without a database.
                     throw;
                 }
+                InitDatabase();
             }
         }
 
