@@ -29,11 +29,12 @@ namespace PriceChecker.Forms
         private void AddToPrinter_Click(object sender, EventArgs e)
         {
             if (CurrentGood == null) return;
-            // The button Tag holds the signed step, for example "-5". The shared total changes
-            // before the item does, and both are clamped at zero separately.
-            repository.UpdateTotalPrintCount(int.Parse(((Button) sender).Tag.ToString()));
+            // The button Tag holds the signed step, for example "-5". The item is clamped at zero
+            // and the shared total changes by the item's real change, so the two stay in step.
+            var previousCount = CurrentGood.PrintCount;
             CurrentGood.PrintCount += int.Parse(((Button)sender).Tag.ToString());
             CurrentGood.PrintCount = Math.Max(0, CurrentGood.PrintCount);
+            repository.UpdateTotalPrintCount(CurrentGood.PrintCount - previousCount);
             PrintCount.Text = CurrentGood.PrintCount.ToString();
             repository.SaveGood(CurrentGood);
             // Focus goes back to the code box so the next scan lands there.
