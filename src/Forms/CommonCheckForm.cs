@@ -163,7 +163,7 @@ namespace PriceChecker.Forms
             this.restQuantity.Font = new System.Drawing.Font("Tahoma", 16F, System.Drawing.FontStyle.Regular);
             this.restQuantity.Location = new System.Drawing.Point(101, 175);
             this.restQuantity.Name = "restQuantity";
-            this.restQuantity.Size = new System.Drawing.Size(126, 24);
+            this.restQuantity.Size = new System.Drawing.Size(126, 26);
             this.restQuantity.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // label2
@@ -178,7 +178,7 @@ namespace PriceChecker.Forms
             this.GoodPrice.Font = new System.Drawing.Font("Tahoma", 16F, System.Drawing.FontStyle.Regular);
             this.GoodPrice.Location = new System.Drawing.Point(101, 145);
             this.GoodPrice.Name = "GoodPrice";
-            this.GoodPrice.Size = new System.Drawing.Size(126, 24);
+            this.GoodPrice.Size = new System.Drawing.Size(126, 26);
             this.GoodPrice.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // GoodName

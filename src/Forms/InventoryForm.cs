@@ -72,7 +72,7 @@ namespace PriceChecker.Forms
             this.totalQuantity.Font = new System.Drawing.Font("Tahoma", 16F, System.Drawing.FontStyle.Regular);
             this.totalQuantity.Location = new System.Drawing.Point(109, 201);
             this.totalQuantity.Name = "totalQuantity";
-            this.totalQuantity.Size = new System.Drawing.Size(117, 24);
+            this.totalQuantity.Size = new System.Drawing.Size(117, 26);
             this.totalQuantity.TextAlign = System.Drawing.ContentAlignment.TopRight;
             // 
             // InventoryForm
