@@ -71,8 +71,9 @@ namespace PriceChecker.Configuration
 
         private string GetAppFile()
         {
-            // CodeBase gives the executable's path, so the config file sits in the program folder.
-            var currentFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // CodeBase is the executable's URI; its local path gives the program folder, where the
+            // config file sits.
+            var currentFolder = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             return Path.Combine(currentFolder, "app.config");
         }
 
