@@ -31,7 +31,7 @@ namespace PriceChecker.Utils
 
         public static void WriteGoods(string fileName, StringBuilder builder)
         {
-            File.WriteAllText(fileName, builder.ToString(), Encoding.UTF8);
+            File.WriteAllText(fileName, builder.ToString(), new UTF8Encoding(false));
         }
     }
 }
