@@ -23,53 +23,46 @@ namespace PriceChecker.Forms
 
         private void checkPrice_Click(object sender, EventArgs e)
         {
-            using (var form = new Checker())
-            {
-                form.ShowDialog();
-            }
+            ShowScreen(new Checker());
         }
 
         private void inventory_Click(object sender, EventArgs e)
         {
-            using (var form = new InventoryForm())
-            {
-                form.ShowDialog();
-            }
+            ShowScreen(new InventoryForm());
         }
 
         private void settings_Click(object sender, EventArgs e)
         {
-            using (var form = new ConfigurationForm())
-            {
-                form.ShowDialog();
-            }
+            ShowScreen(new ConfigurationForm());
         }
 
         private void loadGoods_Click(object sender, EventArgs e)
         {
-            using (var dialog = new OpenFileDialog { Filter = "CSV (*.csv)|*.csv|Все файлы (*.*)|*.*" })
-            {
-                if (dialog.ShowDialog() == DialogResult.OK)
-                {
-                    RunProcess(ProcessType.Load, dialog.FileName);
-                }
-            }
+            RunProcess(new OpenFileDialog { Filter = "CSV (*.csv)|*.csv|Все файлы (*.*)|*.*" }, ProcessType.Load);
         }
 
         private void saveGoods_Click(object sender, EventArgs e)
         {
-            using (var dialog = new SaveFileDialog { Filter = "CSV (*.csv)|*.csv", DefaultExt = "csv" })
+            RunProcess(new SaveFileDialog { Filter = "CSV (*.csv)|*.csv", DefaultExt = "csv" }, ProcessType.Save);
+        }
+
+        /// <summary>
+        /// Asks for the file, then imports or exports it on the progress screen.
+        /// </summary>
+        private static void RunProcess(FileDialog dialog, ProcessType processType)
+        {
+            using (dialog)
             {
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    RunProcess(ProcessType.Save, dialog.FileName);
+                    ShowScreen(new ProgressForm(processType, dialog.FileName));
                 }
             }
         }
 
-        private void RunProcess(ProcessType processType, string fileName)
+        private static void ShowScreen(Form form)
         {
-            using (var form = new ProgressForm(processType, fileName))
+            using (form)
             {
                 form.ShowDialog();
             }
