@@ -37,7 +37,7 @@ namespace PriceChecker.Tests
         private static void Scan(Form form, string code) => Find<TextBox>(form, "codeTextBox").Text = code + Environment.NewLine;
 
         private static void Raise(Control control, string method, EventArgs args) =>
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
 
         [Fact]
         public void PriceCheckShowsGoodByCodeAndWeighedBarcodeAndUnknownCode()
@@ -138,7 +138,7 @@ namespace PriceChecker.Tests
             using (var form = new ConfigurationForm())
             {
                 form.Show();
-                typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty });
+                Raise(form, "OnActivated", EventArgs.Empty);
                 Assert.Equal("2", Find<Label>(form, "TotalPrint").Text);
             }
             repository.ClearPrintCount();
