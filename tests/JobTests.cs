@@ -214,6 +214,10 @@ namespace PriceChecker.Tests
             Assert.True("00000000123401250".IsWeightGood());
             Assert.Equal("1234", "00000000123401250".ExtractGoodCode());
 
+            // A 13-digit code with eight zeros is too short for a weight, or with more for an item code.
+            Assert.Equal(0, "0000000012345".ExtractWeightGood());
+            Assert.Equal("0000000000123", "0000000000123".ExtractGoodCode());
+
             foreach (var plain in new[] { "211234", "4600000000017" })
             {
                 Assert.False(plain.IsWeightGood());

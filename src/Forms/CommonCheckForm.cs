@@ -57,9 +57,11 @@ namespace PriceChecker.Forms
 
 	    protected void ValidateGood()
 	    {			
-	        // Blank or whitespace-only input is ignored and the previous good stays shown.
+	        // Blank or whitespace-only input is ignored and the previous good stays shown; the box
+	        // is emptied so its line break does not fire a lookup on each key of the next scan.
 	        if (String.IsNullOrEmpty(codeTextBox.Text.Trim()))
 	        {
+	            codeTextBox.Text = string.Empty;
 	            return;
 	        }
 

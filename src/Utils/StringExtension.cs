@@ -68,7 +68,8 @@ namespace PriceChecker.Utils
         /// <summary>
         /// For a 13-digit code starting with "21", digits 7–11 are grams: "2100123012345" gives
         /// 01234, which is 1.234. The padded forms strip leading zeros first, so their offsets
-        /// count from the first nonzero digit.
+        /// count from the first nonzero digit, and one too short to hold the five weight digits
+        /// gives 0.
         /// </summary>
         public static double ExtractWeightGood(this string value)
         {
@@ -78,17 +79,18 @@ namespace PriceChecker.Utils
             {
                 return value.Substring(7, 5).ToFloat()/1000;
             }
+            var digits = value.TrimStart('0');
             if (value.StartsWith("00000000"))
             {
-                return value.TrimStart('0').Substring(4, 5).ToFloat() / 1000;
+                return digits.Length < 9 ? 0 : digits.Substring(4, 5).ToFloat() / 1000;
             }
             if (value.StartsWith("0000000"))
             {
-                return value.TrimStart('0').Substring(5, 5).ToFloat() / 1000;
+                return digits.Length < 10 ? 0 : digits.Substring(5, 5).ToFloat() / 1000;
             }
             if (value.StartsWith("0000021"))
             {
-                return value.TrimStart('0').Substring(7, 5).ToFloat() / 1000;
+                return digits.Length < 12 ? 0 : digits.Substring(7, 5).ToFloat() / 1000;
             }
 
             return 0;
@@ -96,7 +98,7 @@ namespace PriceChecker.Utils
 
         /// <summary>
         /// Uses the same prefix rules as ExtractWeightGood and returns the item code part; any
-        /// other code is returned unchanged.
+        /// other code, or a padded one too short to hold its item code, is returned unchanged.
         /// </summary>
         public static string ExtractGoodCode(this string value)
         {
@@ -106,17 +108,18 @@ namespace PriceChecker.Utils
             {
                 return value.Substring(2, 5);
             }
+            var digits = value.TrimStart('0');
             if (value.StartsWith("00000000"))
             {
-                return value.TrimStart('0').Substring(0, 4);
+                return digits.Length < 4 ? value : digits.Substring(0, 4);
             }
             if (value.StartsWith("0000000"))
             {
-                return value.TrimStart('0').Substring(0, 5);
+                return digits.Length < 5 ? value : digits.Substring(0, 5);
             }
             if (value.StartsWith("0000021"))
             {
-                return value.TrimStart('0').Substring(2, 5);
+                return digits.Length < 7 ? value : digits.Substring(2, 5);
             }
 
             return value;
