@@ -45,7 +45,7 @@ namespace PriceChecker.Forms
 			InitializeComponent();
 		}
 
-		private void codeTextBox_TextChanged_1(object sender, EventArgs e)
+		private void codeTextBox_TextChanged(object sender, EventArgs e)
 		{
 			// The box is multiline, so a scanner or the Enter key ending the code leaves a line
 			// break in the text, which triggers the lookup.
@@ -124,7 +124,7 @@ namespace PriceChecker.Forms
 			codeTextBox.SelectAll();
 		}
 
-        private void label4_ParentChanged(object sender, System.EventArgs e)
+        private void restQuantityLabel_ParentChanged(object sender, System.EventArgs e)
         {
           
         }
@@ -158,7 +158,7 @@ namespace PriceChecker.Forms
             this.restQuantityLabel.Name = "restQuantityLabel";
             this.restQuantityLabel.Size = new System.Drawing.Size(75, 20);
             this.restQuantityLabel.Text = "Остаток:";
-            this.restQuantityLabel.ParentChanged += new System.EventHandler(this.label4_ParentChanged);
+            this.restQuantityLabel.ParentChanged += new System.EventHandler(this.restQuantityLabel_ParentChanged);
             // 
             // restQuantity
             // 
@@ -205,7 +205,7 @@ namespace PriceChecker.Forms
             this.codeTextBox.Name = "codeTextBox";
             this.codeTextBox.Size = new System.Drawing.Size(183, 21);
             this.codeTextBox.TabIndex = 6;
-            this.codeTextBox.TextChanged += new System.EventHandler(this.codeTextBox_TextChanged_1);
+            this.codeTextBox.TextChanged += new System.EventHandler(this.codeTextBox_TextChanged);
             this.codeTextBox.GotFocus += new System.EventHandler(this.codeTextBox_GotFocus);
             // 
             // CommonCheckForm

@@ -55,7 +55,7 @@ namespace PriceChecker.Forms
             TotalPrint.Text = repository.GetTotalPrintCount().ToString();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void clearInventoryCount_Click(object sender, EventArgs e)
         {
             // Clears counted quantities for every good; the default answer is No, as with the
             // price tag reset.
@@ -143,7 +143,7 @@ namespace PriceChecker.Forms
             this.clearInventoryCount.Size = new System.Drawing.Size(80, 29);
             this.clearInventoryCount.TabIndex = 4;
             this.clearInventoryCount.Text = "Сбросить";
-            this.clearInventoryCount.Click += new System.EventHandler(this.button1_Click);
+            this.clearInventoryCount.Click += new System.EventHandler(this.clearInventoryCount_Click);
             // 
             // showQuantity
             // 
