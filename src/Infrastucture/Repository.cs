@@ -93,7 +93,7 @@ namespace PriceChecker.Infrastucture
                 var number = 0;
                 foreach (var good in goods)
                 {
-                    db.Execute("insert into goods(Code, Name, Price, PrintCount, Quantity, InventoryCount) values(@Code, @Name, @Price, @PrintCount, @Quantity, @InventoryCount) ON CONFLICT(Code) DO UPDATE SET Name=excluded.Name, Price=excluded.Price, Quantity = excluded.Quantity, InventoryCount = excluded.InventoryCount;", new { good.Code, good.Name, good.Price, good.PrintCount, good.Quantity, good.InventoryCount }); ;
+                    db.Execute("insert into goods(Code, Name, Price, PrintCount, Quantity, InventoryCount) values(@Code, @Name, @Price, @PrintCount, @Quantity, @InventoryCount) ON CONFLICT(Code) DO UPDATE SET Name=excluded.Name, Price=excluded.Price, Quantity = excluded.Quantity, InventoryCount = excluded.InventoryCount;", new { good.Code, good.Name, good.Price, good.PrintCount, good.Quantity, good.InventoryCount });
                     number++;
                     // Progress is reported every tenth row, so the bar may stop short of its
                     // maximum by up to nine rows.
@@ -193,9 +193,9 @@ namespace PriceChecker.Infrastucture
         {
             using (IDbConnection db = GetConnection())
             {
-                var temp = db.Query<int>("SELECT PrintCount FROM PrintCount");
+                var totals = db.Query<int>("SELECT PrintCount FROM PrintCount");
                 db.Close();
-                return temp.FirstOrDefault();
+                return totals.FirstOrDefault();
             }
         }
 

@@ -38,7 +38,7 @@ namespace PriceChecker.Utils
         {
             try
             {
-                var temp = float.Parse(value);
+                float.Parse(value);
                 return true;
             }
             catch (System.Exception)
