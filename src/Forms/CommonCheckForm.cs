@@ -22,7 +22,7 @@ namespace PriceChecker.Forms
 		/// Holds allowed key characters; it is static, so each constructed form appends '0'..'9'
 		/// again and the list grows with every instance.
 		/// </summary>
-		protected static readonly List<int> IntegerList = new List<int> { 8 };
+		protected static readonly List<int> IntegerList = new List<int> { (int)Keys.Back };
 
 		private System.ComponentModel.IContainer components;
 		protected System.Windows.Forms.Label restQuantityLabel;
